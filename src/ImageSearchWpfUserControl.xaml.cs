@@ -37,7 +37,7 @@ namespace WordAddIn1 {
         private void button1_Click(object sender, RoutedEventArgs e)
         {
             //Builds the URI 
-            String searchURI = "http://search.yahooapis.com/ImageSearchService/V1/imageSearch?appid="
+            String searchURI = Settings.Default.ImageSearchUrl + "?appid="
                                 + Settings.Default.AppId
                                 + "&results=20&query="
                                 + Uri.EscapeDataString(textBox1.Text ?? "");

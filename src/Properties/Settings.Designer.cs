@@ -18,5 +18,13 @@ namespace WordAddIn1.Properties {
                 return ((string)(this["AppId"]));
             }
         }
+
+        [global::System.Configuration.ApplicationScopedSettingAttribute()]
+        [global::System.Configuration.DefaultSettingValueAttribute("http://search.yahooapis.com/ImageSearchService/V1/imageSearch")]
+        public string ImageSearchUrl {
+            get {
+                return ((string)(this["ImageSearchUrl"]));
+            }
+        }
     }
 }
