@@ -42,6 +42,9 @@ namespace WordAddIn1 {
                                 + "&results=20&query="
                                 + Uri.EscapeDataString(textBox1.Text ?? "");
 
+            //Keeps the start of the page shown, for when the search fails
+            int lastStartVal = startVal;
+
             //Checks to see if you are decreasing or increasing the pagination to compensate
             switch (((Control)sender).Name.Equals("buttonForward"))
             {
@@ -74,7 +77,17 @@ namespace WordAddIn1 {
             #region "Data Returned"
 
             //Gets the Yahoo Image API data into XML
-            XDocument images = XDocument.Load(searchURI);
+            XDocument images;
+            try{
+            images = XDocument.Load(searchURI);
+            }
+            catch(Exception e_search)
+            {
+              //The page shown stays, and so does its start
+              System.Windows.MessageBox.Show(e_search.Message,e_search.GetType().Name);
+              startVal = lastStartVal;
+              return;
+            }
 
             //Gets list of items returned
             IEnumerable<YahooImage> img_list = from image in images.Elements().First().Elements() 
