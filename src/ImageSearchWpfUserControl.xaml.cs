@@ -151,7 +151,7 @@ if (startVal > 1){
                 buttonBack.Visibility = System.Windows.Visibility.Visible;
             }else{
               buttonBack.Visibility = System.Windows.Visibility.Hidden;
-;}
+}
 #endregion
         }
     }
